@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using Thufir.RegEx;
 
 namespace Thufir
 {
@@ -28,6 +27,13 @@ namespace Thufir
 		Regex pikiWordMatcher = new Regex("\\[\\[.+\\]\\]", RegexOptions.Singleline);
 
 		Regex urlMatcher = new Regex("(http|www).*", RegexOptions.Singleline);
+
+		public BTORichTextBox()
+		{
+			MouseMove += new MouseEventHandler( hoverHandler );
+			MouseDown += new MouseEventHandler( mouseDownHandler );
+			MouseUp += new MouseEventHandler( mouseUpHandler );
+		}
 
 		protected override void OnDoubleClick( EventArgs args )
 		{

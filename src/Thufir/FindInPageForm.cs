@@ -200,6 +200,7 @@ namespace Thufir
 			this.buttonReplaceAll.Name = "buttonReplaceAll";
 			this.buttonReplaceAll.TabIndex = 3;
 			this.buttonReplaceAll.Text = "Replace All";
+			this.buttonReplaceAll.Click += new System.EventHandler(this.buttonReplaceAll_Click);
 			// 
 			// FindInPageForm
 			// 
@@ -233,7 +234,7 @@ namespace Thufir
 		}
 		#endregion
 
-		private void FindNextButton_Click(object sender, System.EventArgs e)
+		private RichTextBoxFinds findOptions()
 		{
 			RichTextBoxFinds options = System.Windows.Forms.RichTextBoxFinds.None;
 			if (this.MatchCaseCheckbox.Checked == true)
@@ -248,9 +249,13 @@ namespace Thufir
 			{
 				options |= System.Windows.Forms.RichTextBoxFinds.Reverse;
 			}
+			return options;
+		}
 
+		private void FindNextButton_Click(object sender, System.EventArgs e)
+		{
 			lastFindResult = this.myTextbox.FindMyText(this.textBox1.Text, 
-				lastFindResult, options);
+				lastFindResult, findOptions());
 			if (lastFindResult == -1)
 			{
 				MessageBox.Show("The specified string was not found", "No results", 
@@ -321,6 +326,29 @@ namespace Thufir
 			if (replaceMode == false)
 			{
 				replaceMode = true;
+			}
+			else if (!myTextbox.ReadOnly)
+			{
+				// The current match is the box's selection, when it holds the search text.
+				if (string.Compare(myTextbox.SelectedText, textBox1.Text, !MatchCaseCheckbox.Checked) == 0)
+				{
+					myTextbox.SelectedText = textBoxReplace.Text;
+					lastFindResult = myTextbox.SelectionStart;
+				}
+				FindNextButton_Click(sender, e);
+			}
+		}
+
+		private void buttonReplaceAll_Click(object sender, System.EventArgs e)
+		{
+			if (myTextbox.ReadOnly) return;
+			RichTextBoxFinds options = findOptions() & ~RichTextBoxFinds.Reverse;
+			int match = myTextbox.FindMyText(textBox1.Text, 0, options);
+			while (match >= 0)
+			{
+				// Find selects the match, and the search goes on after its replacement.
+				myTextbox.SelectedText = textBoxReplace.Text;
+				match = myTextbox.FindMyText(textBox1.Text, match + textBoxReplace.Text.Length, options);
 			}
 		}
 	}

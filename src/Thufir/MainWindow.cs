@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using SharpZip = ICSharpCode.SharpZipLib.Zip;
-using SharpChecksum = ICSharpCode.SharpZipLib.Checksums;
+using SharpChecksum = ICSharpCode.SharpZipLib.Checksum;
 using ComTypes = System.Runtime.InteropServices.ComTypes;
 using Word = Microsoft.Office.Interop.Word;
 
@@ -253,7 +253,7 @@ public partial class MainWindow : System.Windows.Forms.Form
 	    isLoadingPage = false;
 	    
 	}
-	catch (FileNotFoundException) {
+	catch (IOException) {
 	    richTextBox1.Clear();
 	    richTextBox1.SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Left;
 	    richTextBox1.SelectionBullet = false;
@@ -336,7 +336,7 @@ public partial class MainWindow : System.Windows.Forms.Form
 	// The CRC and size are set on the entry before PutNextEntry so the entry header holds them
 	// from the start.
 	SharpChecksum.Crc32 crc = new 
-	    ICSharpCode.SharpZipLib.Checksums.Crc32();
+	    ICSharpCode.SharpZipLib.Checksum.Crc32();
 	crc.Reset();
 	crc.Update(newbytes);
 	en.Crc = crc.Value;
@@ -368,7 +368,7 @@ public partial class MainWindow : System.Windows.Forms.Form
 
     private void button1_Click(object sender, System.EventArgs e)
     {
-	
+	gotoPage(textBox1.Text);
     }
 
     private void button2_Click(object sender, System.EventArgs e)
@@ -627,19 +627,13 @@ public partial class MainWindow : System.Windows.Forms.Form
 	if (initialLength == 0 && initialStart > 0 && initialStart < richTextBox1.TextLength - 1) {
 	    int start = initialStart;
 	    int length = initialStart;
-	    // This scans left while the characters are letters or digits. Because of the
-	    // post-decrement, start ends one before the first non-word character, and the increment
-	    // after the loop moves it back.
-	    while (Char.IsLetterOrDigit(richTextBox1.Text[start--])) {
-		if (start < 0) {break;}
+	    // When the caret is on a letter or digit, start moves left to the word's first character
+	    // and length moves right to the index just past the word, so length - start is the word's
+	    // length.
+	    if (Char.IsLetterOrDigit(richTextBox1.Text[initialStart])) {
+		while (start > 0 && Char.IsLetterOrDigit(richTextBox1.Text[start - 1])) {start--;}
+		while (length < richTextBox1.TextLength && Char.IsLetterOrDigit(richTextBox1.Text[length])) {length++;}
 	    }
-	    start++;
-	    // This scans right the same way. length ends as the index just past the word, so length -
-	    // start is the word's length.
-	    while (Char.IsLetterOrDigit(richTextBox1.Text[length++])) {
-		if (length == richTextBox1.TextLength) {break;}
-	    }
-	    length--;
 	    if (start != length) {
 		richTextBox1.SelectionStart = start;
 		richTextBox1.SelectionLength = length - start;
@@ -925,9 +919,8 @@ private void BulletButtonPressed()
 		throw;
 	    }
 	    finally {
-		// doc is still null if Open throws, and then Close throws in the finally. The outer catch
-		// shows that error in place of the original one.
-		doc.Close (ref oFalse, ref oMissing, ref oMissing);
+		// doc is still null if Open throws, and then there is nothing to close.
+		if (doc != null) doc.Close (ref oFalse, ref oMissing, ref oMissing);
 
 	    }
 	}
@@ -948,8 +941,9 @@ private void BulletButtonPressed()
     }
     private void attachmentList_DragEnter(System.Object sender, System.Windows.Forms.DragEventArgs e)
     {
-	// The status text is saved on every enter and every drag-over, and restored on leave or drop.
-	statustextbeforedrag = statusBarPanel1.Text;
+	// The status text is saved on enter only, not on the drag-overs that call this, and restored
+	// on leave or drop.
+	if (statustextbeforedrag == null) statustextbeforedrag = statusBarPanel1.Text;
 	if (! inEditMode) {
 	    e.Effect = DragDropEffects.None;
 	    statusBarPanel1.Text = "You can only attach files while in edit mode!";
@@ -1001,6 +995,7 @@ private void BulletButtonPressed()
     private void attachmentList_DragLeave(System.Object sender, System.EventArgs e)
     {
 	statusBarPanel1.Text = statustextbeforedrag; 
+	statustextbeforedrag = null;
     }
     private void MainWindow_Closing(System.Object sender, System.ComponentModel.CancelEventArgs e)
     {
@@ -1019,9 +1014,7 @@ private void BulletButtonPressed()
 	}
 	mySettings["WindowTopX"] = "" + Location.X;
 	mySettings["WindowTopY"] = "" + Location.Y;
-	// The height is stored 20 pixels smaller than the current size. On restart that smaller value
-	// is applied as it is.
-	mySettings["WindowHeight"] = "" + (Size.Height - 20);
+	mySettings["WindowHeight"] = "" + Size.Height;
 	mySettings["WindowWidth"] = "" + Size.Width;
 	mySettings["WindowZoom"] = "" + numericUpDown1.Value;
 
@@ -1132,22 +1125,18 @@ private void BulletButtonPressed()
 	    
 	}
 	else {
-	    if (richTextBox1.SelectedText.Length > 0) {
-		ContextCut.Enabled = true;
-		ContextCopy.Enabled = true;
-	    }
-	    
+	    ContextCut.Enabled = richTextBox1.SelectedText.Length > 0;
+	    ContextCopy.Enabled = ContextCut.Enabled;
 
-	    // Paste is enabled if the rich text box can accept any format on the clipboard. Cut, copy
-	    // and paste are only switched on in this branch and are never switched back off in it.
+	    // Paste is enabled if the rich text box can accept any format on the clipboard. Each item
+	    // is set from the current state every time the menu opens.
+	    ContextPaste.Enabled = false;
 	    foreach (string format in Clipboard.GetDataObject().GetFormats(true)) {
 		if (richTextBox1.CanPaste(DataFormats.GetFormat(format))) {
 		    ContextPaste.Enabled = true;
 		}
 	    }
-	    if (richTextBox1.CanPaste(DataFormats.GetFormat(DataFormats.Text))) {
-		ContextPasteAsRawText.Enabled = true;
-	    }
+	    ContextPasteAsRawText.Enabled = richTextBox1.CanPaste(DataFormats.GetFormat(DataFormats.Text));
 	}
 	// The main menu's plain-text paste follows the context menu state, so it is only updated when
 	// the context menu opens.

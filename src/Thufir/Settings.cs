@@ -85,8 +85,8 @@ namespace Thufir
 		public string[] GetValues( string key )
 		{
 			if ( data.GetValues( key ) == null ) return new string[0];
-			// Only the first value stored under the key is split on commas.
-			string[] result = data.GetValues( key )[0].Split( new char[1] { ',' } );
+			// The indexer joins all the values stored under the key with commas, and they are split on commas.
+			string[] result = data[ key ].Split( new char[1] { ',' } );
 			return result;
 		}
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Reflection;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Word = Microsoft.Office.Interop.Word;
 
 namespace Thufir
 {
@@ -30,6 +31,10 @@ namespace Thufir
 		/// Static, so the ignore list is loaded once and shared by every dialog in the process.
 		/// </summary>
 		private static Settings myIgnoreWords = new Settings( "ignorewords" );
+		/// <summary>
+		/// Words that "Change all" replaces, with their replacements, for the rest of this check.
+		/// </summary>
+		private System.Collections.Hashtable myChangeAllWords = new System.Collections.Hashtable();
 		private Word.Document wordDocument = null;
 		private Word.ProofreadingErrors wordSpellingErrors = null;
 		/// <summary>
@@ -81,7 +86,8 @@ namespace Thufir
 					badWord.Start += mySelectedTextJitter;
 					badWord.End += mySelectedTextJitter;
 				}
-				while ( myIgnoreWords[mySourceTextBox.Text.Substring(badWord.Start, badWord.End-badWord.Start).ToLower()] != "" );
+				while ( myIgnoreWords[mySourceTextBox.Text.Substring(badWord.Start, badWord.End-badWord.Start).ToLower()] != ""
+					|| changeAll( badWord ) );
 				displaySpellingError( badWord );
 			}
 			catch
@@ -221,6 +227,18 @@ namespace Thufir
 			wordDocument = null;
 		}
 
+		/// <summary>
+		/// Changes an error that "Change all" has met before and tells whether it did.
+		/// </summary>
+		private bool changeAll( Word.Range where )
+		{
+			string newword = (string) myChangeAllWords[mySourceTextBox.Text.Substring(where.Start, where.End-where.Start)];
+			if ( newword == null ) return false;
+			mySourceTextBox.Select( where.Start, where.End-where.Start );
+			replace( where, newword );
+			return true;
+		}
+
 		private void replace( Word.Range where, string newword )
 		{
 			// Works on the box's current selection, not on the range argument.
@@ -309,6 +327,7 @@ namespace Thufir
 			this.buttonChangeAll.Size = new System.Drawing.Size(88, 23);
 			this.buttonChangeAll.TabIndex = 7;
 			this.buttonChangeAll.Text = "C&hange all";
+			this.buttonChangeAll.Click += new System.EventHandler(this.buttonChangeAll_Click);
 			// 
 			// buttonCancel
 			// 
@@ -401,6 +420,12 @@ namespace Thufir
 		{
 			myIgnoreWords[mySourceTextBox.SelectedText.ToLower()] = "ignore";
 			buttonIgnore_Click( sender, e );
+		}
+
+		private void buttonChangeAll_Click(object sender, System.EventArgs e)
+		{
+			myChangeAllWords[mySourceTextBox.SelectedText] = listBoxSuggestions.SelectedItem;
+			buttonChange_Click( sender, e );
 		}
 
 		private void textBoxUnknownWord_TextChanged(object sender, System.EventArgs e)
