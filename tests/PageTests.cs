@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -31,6 +32,156 @@ public class PageTests
 				Assert.StartsWith("MainPage was last modified on ", again.Status(1));
 			}
 			Assert.Single(Directory.GetFiles(Path.Combine(wiki.Dir, "Backups", "MainPage.backup")));
+		}
+	}
+
+	[Fact]
+	public void ASaveKeepsTheTenNewestBackups()
+	{
+		using (Wiki wiki = new Wiki())
+		{
+			string backups = Path.Combine(wiki.Dir, "Backups", "MainPage.backup");
+			Directory.CreateDirectory(backups);
+			for (int i = 10; i < 20; i++)
+			{
+				File.WriteAllText(Path.Combine(backups, "MainPage_2001-01-01_00.00." + i + ".zip"), "");
+			}
+			wiki.Save("MainPage", "Hello");
+			string[] left = Directory.GetFiles(backups).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+			Assert.Equal(10, left.Length);
+			Assert.Equal("MainPage_2001-01-01_00.00.11.zip", left[0]);
+		}
+	}
+
+	[Fact]
+	public void GoEnterBackForwardAndHomeOpenPages()
+	{
+		using (Wiki wiki = new Wiki())
+		{
+			wiki.Go("Other");
+			Assert.Equal("Please describe Other here.", wiki.Page.Text);
+			wiki.Get<TextBox>("textBox1").Text = "Third";
+			Wiki.Invoke(wiki.Get<TextBox>("textBox1"), "OnKeyDown", new KeyEventArgs(Keys.Enter));
+			Assert.Equal("Please describe Third here.", wiki.Page.Text);
+			wiki.Press("BackButton");
+			Assert.Equal("Please describe Other here.", wiki.Page.Text);
+			wiki.Press("ForwardButton");
+			Assert.Equal("Please describe Third here.", wiki.Page.Text);
+			Assert.False(wiki.Get<Button>("ForwardButton").Enabled);
+			wiki.Press("HomeButton");
+			Assert.Equal("Please describe MainPage here.", wiki.Page.Text);
+		}
+	}
+
+	[Fact]
+	public void ClickingALinkInViewModeOpensItsPage()
+	{
+		using (Wiki wiki = new Wiki())
+		{
+			wiki.Save("MainPage", "See [[Other]] now");
+			Point at = wiki.Page.GetPositionFromCharIndex(wiki.Page.Text.IndexOf("Other") + 1);
+			MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, at.X + 1, at.Y + 3, 0);
+			Wiki.Invoke(wiki.Page, "OnMouseDown", click);
+			Wiki.Invoke(wiki.Page, "OnMouseUp", click);
+			Assert.Equal("Please describe Other here.", wiki.Page.Text);
+		}
+	}
+
+	[Fact]
+	public void EditShowsTheToolbarAndFormatMenuAndDiscardAsksFirst()
+	{
+		using (Wiki wiki = new Wiki())
+		using (Dialogs dialogs = new Dialogs(f => f.DialogResult = DialogResult.Yes))
+		{
+			wiki.Press("Begin_EditMode_Button");
+			Assert.True(wiki.Get<ToolBar>("EditToolBar").Visible);
+			Assert.True(wiki.Get<MenuItem>("MenuFormat").Visible);
+			Assert.Equal("EDIT MODE", wiki.Status(3));
+			wiki.Type("changed");
+			wiki.Toolbar("toolBarButtonDiscard");
+			Assert.Contains("Ok to discard changes made to MainPage?", dialogs.Seen.Single());
+			Assert.Equal("Please describe MainPage here.", wiki.Page.Text);
+			Assert.False(wiki.Get<ToolBar>("EditToolBar").Visible);
+		}
+	}
+
+	[Fact]
+	public void BoldWithTheCaretInAWordRestylesExactlyThatWord()
+	{
+		using (Wiki wiki = new Wiki())
+		{
+			wiki.Press("Begin_EditMode_Button");
+			wiki.Type("a hello b c last");
+			foreach (string word in new[] { "hello", "last" })
+			{
+				int at = wiki.Page.Text.IndexOf(word);
+				wiki.Page.Select(at + 2, 0);
+				wiki.Toolbar("toolBarButtonBold");
+				for (int i = 0; i < wiki.Page.TextLength; i++)
+				{
+					wiki.Page.Select(i, 1);
+					Assert.Equal(i >= at && i < at + word.Length, wiki.Page.SelectionFont.Bold);
+				}
+				wiki.Page.SelectAll();
+				wiki.Page.SelectionFont = new Font(wiki.Page.SelectionFont, FontStyle.Regular);
+			}
+		}
+	}
+
+	[Fact]
+	public void TheWindowKeepsItsHeightOverRestarts()
+	{
+		using (Wiki wiki = new Wiki())
+		{
+			wiki.Window.Size = new Size(700, 500);
+			int height = wiki.Window.Size.Height;
+			wiki.Window.Close();
+			Wiki.Invoke(wiki.Get<Thufir.Settings>("mySettings"), "save");
+			using (Wiki again = new Wiki(wiki))
+			{
+				Assert.Equal(height, again.Window.Size.Height);
+			}
+		}
+	}
+
+	[Fact]
+	public void AFavoriteIsAddedOnceAndOpensItsPageAfterARestart()
+	{
+		using (Wiki wiki = new Wiki())
+		using (Dialogs dialogs = new Dialogs())
+		{
+			wiki.Go("Other");
+			wiki.Click("menuItemAddFav");
+			wiki.Click("menuItemAddFav");
+			Assert.Contains("This page already exists as a favorite", dialogs.Seen.Single());
+			wiki.Go("Third");
+			wiki.Click("menuItemAddFav");
+			wiki.Window.Close();
+			Wiki.Invoke(wiki.Get<Thufir.Settings>("mySettings"), "save");
+			using (Wiki again = new Wiki(wiki))
+			{
+				MenuItem favorites = again.Get<MenuItem>("menuFavorites");
+				Assert.Equal(new[] { "Other", "Third" }, favorites.MenuItems.Cast<MenuItem>().Skip(2).Select(m => m.Text));
+				favorites.MenuItems[2].PerformClick();
+				Assert.Equal("Please describe Other here.", again.Page.Text);
+			}
+		}
+	}
+
+	[Fact]
+	public void TheContextMenuFollowsTheSelectionEveryTimeItOpens()
+	{
+		using (Wiki wiki = new Wiki())
+		{
+			ContextMenu menu = wiki.Get<ContextMenu>("MainEditContextMenu");
+			wiki.Press("Begin_EditMode_Button");
+			wiki.Page.Select(0, 5);
+			Wiki.Invoke(menu, "OnPopup", EventArgs.Empty);
+			Assert.True(wiki.Get<MenuItem>("ContextCut").Enabled);
+			wiki.Page.Select(0, 0);
+			Wiki.Invoke(menu, "OnPopup", EventArgs.Empty);
+			Assert.False(wiki.Get<MenuItem>("ContextCut").Enabled);
+			Assert.False(wiki.Get<MenuItem>("ContextCopy").Enabled);
 		}
 	}
 }

@@ -70,12 +70,15 @@ class Wiki : IDisposable
 }
 
 /// <summary>Answers, in order, the modal dialogs that open while it lives, from a timer that the
-/// dialog's own message loop runs. A dialog past the last answer is closed.</summary>
+/// dialog's own message loop runs. A dialog past the last answer, or one that opens while an answer
+/// runs, is closed; an answer's failure fails the test.</summary>
 class Dialogs : IDisposable
 {
 	readonly Queue<Action<Form>> answers;
 	readonly HashSet<Form> answered = new HashSet<Form>();
 	readonly Timer timer = new Timer { Interval = 50 };
+	bool busy;
+	Exception failure;
 	public readonly List<string> Seen = new List<string>();
 
 	public Dialogs(params Action<Form>[] answers)
@@ -90,10 +93,16 @@ class Dialogs : IDisposable
 		foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 		{
 			if (!f.Modal || !f.Visible || !answered.Add(f)) continue;
+			// A dialog that closes may be shown again and answered again.
+			f.FormClosed += (s, a) => answered.Remove(f);
 			// A message box keeps its text in a field of its own.
 			Seen.Add(f.Text + ": " + string.Join(" ", f.GetType().GetFields(Wiki.Any)
 				.Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f))));
-			if (answers.Count > 0) answers.Dequeue()(f); else f.Close();
+			if (busy || answers.Count == 0) { f.Close(); return; }
+			busy = true;
+			try { answers.Dequeue()(f); }
+			catch (Exception ex) { failure = failure ?? ex; f.Close(); }
+			busy = false;
 			return;
 		}
 	}
@@ -103,5 +112,6 @@ class Dialogs : IDisposable
 	public void Dispose()
 	{
 		timer.Dispose();
+		if (failure != null) throw new Exception("An answer failed", failure);
 	}
 }

@@ -24,7 +24,7 @@ namespace Thufir
 		/// Singleline lets the brackets span line breaks; neither pattern is anchored, so a match
 		/// anywhere in the word counts.
 		/// </summary>
-		Regex pikiWordMatcher = new Regex("\\[\\[.+\\]\\]", RegexOptions.Singleline);
+		Regex pikiWordMatcher = new Regex("\\[\\[(.+)\\]\\]", RegexOptions.Singleline);
 
 		Regex urlMatcher = new Regex("(http|www).*", RegexOptions.Singleline);
 
@@ -88,7 +88,8 @@ namespace Thufir
 			{
 				if (isPikiWord(lastClickedWord)) 
 				{
-					controller.gotoPage(lastClickedWord);
+					// The page is named by what stands between the brackets.
+					controller.gotoPage(pikiWordMatcher.Match(lastClickedWord).Groups[1].Value);
 				}
 				else 
 				{
@@ -155,7 +156,9 @@ namespace Thufir
 				// Determine whether the text was found in richTextBox1. 
 				if (indexToText >= 0)
 				{
-					// Return the index of the specified search text.
+					// Return the index of the specified search text, selected as Find selects it
+					// on Windows; Mono's Find leaves the selection as it was.
+					Select(indexToText, text.Length);
 					returnValue = indexToText ;
 				}
 			}

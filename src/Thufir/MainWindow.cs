@@ -1130,8 +1130,11 @@ private void BulletButtonPressed()
 
 	    // Paste is enabled if the rich text box can accept any format on the clipboard. Each item
 	    // is set from the current state every time the menu opens.
+	    // Under Mono an empty clipboard gives no data object at all.
 	    ContextPaste.Enabled = false;
-	    foreach (string format in Clipboard.GetDataObject().GetFormats(true)) {
+	    IDataObject clipboard = Clipboard.GetDataObject();
+	    if (clipboard != null)
+	    foreach (string format in clipboard.GetFormats(true)) {
 		if (richTextBox1.CanPaste(DataFormats.GetFormat(format))) {
 		    ContextPaste.Enabled = true;
 		}

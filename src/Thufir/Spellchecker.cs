@@ -67,11 +67,13 @@ namespace Thufir
 			if ( spellchecker.wordSpellingErrors.Count > 0 )
 			{
 				spellchecker.findNextError();
-				spellchecker.ShowDialog();		
+				// When every error is ignored, findNextError closes, and so disposes, a dialog that
+				// was never shown.
+				if ( !spellchecker.IsDisposed ) spellchecker.ShowDialog();		
 			}
 			where.Select( 0, 0 );
 			MessageBox.Show( "Spellchecking complete", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information );
-			spellchecker.Dispose();
+			if ( !spellchecker.IsDisposed ) spellchecker.Dispose();
 			spellchecker = null;
 		}
 
