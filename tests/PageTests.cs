@@ -129,7 +129,30 @@ public class PageTests
 	}
 
 	[Fact]
-	public void TheWindowKeepsItsHeightOverRestarts()
+	public void TheFormatMenuStylesAlignsAndBulletsTheSelectionAndTheSpinnerZooms()
+	{
+		using (Wiki wiki = new Wiki())
+		{
+			wiki.Press("Begin_EditMode_Button");
+			wiki.Type("one two");
+			wiki.Page.SelectAll();
+			wiki.Click("menuFontStyleBold");
+			wiki.Click("MenuFontStyleItalic");
+			wiki.Click("MenuBulleted");
+			// Mono's RichTextBox keeps no bullets, so only the button shows the state.
+			Assert.True(wiki.Get<ToolBarButton>("toolBarButtonBullets").Pushed);
+			wiki.Click("MenuJustificationCenter");
+			wiki.Page.SelectAll();
+			Assert.Equal(FontStyle.Bold | FontStyle.Italic, wiki.Page.SelectionFont.Style);
+			Assert.Equal(HorizontalAlignment.Center, wiki.Page.SelectionAlignment);
+			Assert.Equal("Centered", wiki.Get<ToolBarButton>("toolBarButtonJustification").Text);
+			wiki.Get<NumericUpDown>("numericUpDown1").Value = 150;
+			Assert.Equal(1.5f, wiki.Page.ZoomFactor);
+		}
+	}
+
+	[Fact]
+	public void TheWindowKeepsItsSizeOverRestarts()
 	{
 		using (Wiki wiki = new Wiki())
 		{
@@ -139,7 +162,7 @@ public class PageTests
 			Wiki.Invoke(wiki.Get<Thufir.Settings>("mySettings"), "save");
 			using (Wiki again = new Wiki(wiki))
 			{
-				Assert.Equal(height, again.Window.Size.Height);
+				Assert.Equal(new Size(700, height), again.Window.Size);
 			}
 		}
 	}

@@ -772,7 +772,6 @@ public partial class MainWindow
 			// 
 			// MainWindow
 			// 
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(640, 480);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 				this.richboxplacementpanel,
