@@ -20,6 +20,42 @@ public class PageTests
 	}
 
 	[Fact]
+	public void TheFirstStartAsksForTheDataFolderUntilOneIsPicked()
+	{
+		string picked = Path.Combine(Path.GetTempPath(), "wiki" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(picked);
+		File.Delete(Wiki.SettingsFile);
+		Action<Form> pick = f =>
+		{
+			TreeView folders = Descendants(f).OfType<TreeView>().Single();
+			TreeNode node = folders.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "My Computer");
+			node.Expand();
+			node = node.Nodes.Cast<TreeNode>().First(n => n.Tag.ToString() == "/");
+			foreach (string folder in picked.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				node.Expand();
+				node = node.Nodes.Cast<TreeNode>().First(n => n.Text == folder);
+			}
+			folders.SelectedNode = node;
+			Descendants(f).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+		};
+		using (Dialogs dialogs = new Dialogs(f => f.Close(), f => f.Close(), f => f.Close(), pick))
+		using (Wiki wiki = new Wiki(restart: true))
+		{
+			Assert.Contains("You must select the ''root'' directory", dialogs.Seen[2]);
+			Assert.Equal(4, dialogs.Seen.Count);
+			Assert.Equal(picked, wiki.Get<Thufir.Settings>("mySettings")["BASEDIR"]);
+			Assert.True(Directory.Exists(Path.Combine(picked, "Backups")));
+			Assert.Equal("Please describe MainPage here.", wiki.Page.Text);
+		}
+	}
+
+	static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+	{
+		return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+	}
+
+	[Fact]
 	public void ASavedPageIsShownWithItsDateOnTheNextStartAndBackedUp()
 	{
 		using (Wiki wiki = new Wiki())

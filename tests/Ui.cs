@@ -18,12 +18,12 @@ class Wiki : IDisposable
 	public readonly MainWindow Window;
 
 	/// <summary>Starts on a new data folder, or restarts on the settings that an earlier window saved.</summary>
-	public Wiki(Wiki restartOf = null)
+	public Wiki(Wiki restartOf = null, bool restart = false)
 	{
 		GC.Collect();
 		GC.WaitForPendingFinalizers();
 		Dir = restartOf != null ? restartOf.Dir : Path.Combine(Path.GetTempPath(), "wiki" + Guid.NewGuid().ToString("N"));
-		if (restartOf == null) File.WriteAllText(SettingsFile, "1\nBASEDIR=" + Dir + "\n");
+		if (restartOf == null && !restart) File.WriteAllText(SettingsFile, "1\nBASEDIR=" + Dir + "\n");
 		Window = new MainWindow();
 		Window.Show();
 		Application.DoEvents();

@@ -85,7 +85,8 @@ namespace Thufir
 		public string[] GetValues( string key )
 		{
 			if ( data.GetValues( key ) == null ) return new string[0];
-			// The indexer joins all the values stored under the key with commas, and they are split on commas.
+			// The indexer joins all the values stored under the key with commas, so all of them are
+			// split on commas.
 			string[] result = data[ key ].Split( new char[1] { ',' } );
 			return result;
 		}
