@@ -211,10 +211,10 @@ public class PageTests
 		{
 			wiki.Go("Other");
 			wiki.Click("menuItemAddFav");
-			wiki.Click("menuItemAddFav");
-			Assert.Contains("This page already exists as a favorite", dialogs.Seen.Single());
 			wiki.Go("Third");
 			wiki.Click("menuItemAddFav");
+			wiki.Click("menuItemAddFav");
+			Assert.Contains("This page already exists as a favorite", dialogs.Seen.Single());
 			wiki.Window.Close();
 			Wiki.Invoke(wiki.Get<Thufir.Settings>("mySettings"), "save");
 			using (Wiki again = new Wiki(wiki))

@@ -91,6 +91,7 @@ public class ToolTests
 			Assert.Equal(5, dialogs.Seen.Count);
 			Wiki.Invoke(ignored, "save");
 			Assert.Equal("ignore", new Thufir.Settings("ignorewords")["speling"]);
+			Assert.Equal("", ignored["eror"]);
 		}
 	}
 
