@@ -32,7 +32,6 @@ class Wiki : IDisposable
 	public static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
 	public static object Invoke(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
 	public T Get<T>(string name) { return Field<T>(Window, name); }
-	public object Call(string name, params object[] args) { return Invoke(Window, name, args); }
 	public BTORichTextBox Page { get { return Get<BTORichTextBox>("richTextBox1"); } }
 	public string Status(int panel) { return Get<StatusBarPanel>("statusBarPanel" + panel).Text; }
 	public void Click(string name) { Get<MenuItem>(name).PerformClick(); }

@@ -82,14 +82,15 @@ namespace Thufir
 			try
 			{
 				Word.Range badWord = null;
+				string word = null;
 				do
 				{
 					badWord = wordSpellingErrors.Item( currentSpellingError++ );
 					badWord.Start += mySelectedTextJitter;
 					badWord.End += mySelectedTextJitter;
+					word = mySourceTextBox.Text.Substring(badWord.Start, badWord.End-badWord.Start);
 				}
-				while ( myIgnoreWords[mySourceTextBox.Text.Substring(badWord.Start, badWord.End-badWord.Start).ToLower()] != ""
-					|| changeAll( badWord ) );
+				while ( myIgnoreWords[word.ToLower()] != "" || changeAll( badWord, word ) );
 				displaySpellingError( badWord );
 			}
 			catch
@@ -232,11 +233,11 @@ namespace Thufir
 		/// <summary>
 		/// Changes an error that "Change all" has met before and tells whether it did.
 		/// </summary>
-		private bool changeAll( Word.Range where )
+		private bool changeAll( Word.Range where, string word )
 		{
-			string newword = (string) myChangeAllWords[mySourceTextBox.Text.Substring(where.Start, where.End-where.Start)];
+			string newword = (string) myChangeAllWords[word];
 			if ( newword == null ) return false;
-			mySourceTextBox.Select( where.Start, where.End-where.Start );
+			mySourceTextBox.Select( where.Start, word.Length );
 			replace( where, newword );
 			return true;
 		}

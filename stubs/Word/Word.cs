@@ -95,13 +95,13 @@ namespace Microsoft.Office.Interop.Word
 	public class Documents
 	{
 		private Application app;
-		internal List<Document> open = new List<Document>();
+		private int added;
 
 		internal Documents(Application app) { this.app = app; }
 
 		public Document Add(ref object template, ref object newTemplate, ref object documentType, ref object visible)
 		{
-			return open1(new Document(app, "Document" + (open.Count + 1), ""));
+			return open1(new Document(app, "Document" + ++added, ""));
 		}
 
 		public Document Open(ref object fileName, ref object confirmConversions, ref object readOnly,
@@ -118,7 +118,6 @@ namespace Microsoft.Office.Interop.Word
 
 		private Document open1(Document doc)
 		{
-			open.Add(doc);
 			doc.Activate();
 			return doc;
 		}
@@ -178,7 +177,6 @@ namespace Microsoft.Office.Interop.Word
 
 		public void Close(ref object saveChanges, ref object originalFormat, ref object routeDocument)
 		{
-			Application.Documents.open.Remove(this);
 			if (Application.active == this) Application.active = null;
 		}
 	}
@@ -217,7 +215,7 @@ namespace Microsoft.Office.Interop.Word
 		}
 	}
 
-	public class ProofreadingErrors : IEnumerable
+	public class ProofreadingErrors
 	{
 		private List<Range> errors;
 		internal ProofreadingErrors(List<Range> errors) { this.errors = errors; }
@@ -229,8 +227,6 @@ namespace Microsoft.Office.Interop.Word
 			Range r = errors[index - 1];
 			return new Range(r.Start, r.Text);
 		}
-
-		public IEnumerator GetEnumerator() { return errors.GetEnumerator(); }
 	}
 
 	public class SpellingSuggestion
