@@ -25,6 +25,39 @@ public class AttachmentTests
 	}
 
 	[Fact]
+	public void ActivatingAnAttachmentHandsItsWholePathToXdgOpen()
+	{
+		string bin = Path.Combine(Path.GetTempPath(), "bin" + Guid.NewGuid().ToString("N"));
+		string opened = Path.Combine(bin, "opened");
+		Directory.CreateDirectory(bin);
+		File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$#:$1\" >> " + opened + "\n");
+		System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+		string path = Environment.GetEnvironmentVariable("PATH");
+		Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+		try
+		{
+			using (Wiki wiki = new Wiki())
+			using (Dialogs dialogs = new Dialogs())
+			{
+				string folder = Path.Combine(wiki.Dir, "Attachments", "MainPage");
+				Directory.CreateDirectory(folder);
+				File.WriteAllText(Path.Combine(folder, "my notes.txt"), "notes");
+				wiki.Press("HomeButton");
+				ListView list = wiki.Get<ListView>("ListView");
+				list.Items[0].Selected = true;
+				Wiki.Invoke(list, "OnItemActivate", EventArgs.Empty);
+				for (int i = 0; i < 100 && !File.Exists(opened); i++) System.Threading.Thread.Sleep(50);
+				Assert.Empty(dialogs.Seen);
+				Assert.Equal("1:" + wiki.Dir + "/Attachments/MainPage/my notes.txt", File.ReadAllText(opened).Trim());
+			}
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("PATH", path);
+		}
+	}
+
+	[Fact]
 	public void ADropInEditModeAttachesTheFileAndTheStatusComesBack()
 	{
 		using (Wiki wiki = new Wiki())

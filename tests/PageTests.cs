@@ -56,15 +56,23 @@ public class PageTests
 	}
 
 	[Fact]
-	public void ASavedPageIsShownWithItsDateOnTheNextStartAndBackedUp()
+	public void ASavedPageIsShownWithItsDateAndFormattingOnTheNextStartAndBackedUp()
 	{
 		using (Wiki wiki = new Wiki())
 		{
-			wiki.Save("MainPage", "Hello wiki");
+			wiki.Press("Begin_EditMode_Button");
+			wiki.Type("Hello wiki");
+			wiki.Page.Select(0, 5);
+			wiki.Click("menuFontStyleBold");
+			wiki.Toolbar("toolBarButtonSave");
 			Assert.False(wiki.Get<ToolBar>("EditToolBar").Visible);
 			using (Wiki again = new Wiki(wiki))
 			{
 				Assert.Equal("Hello wiki", again.Page.Text);
+				again.Page.Select(0, 5);
+				Assert.True(again.Page.SelectionFont.Bold);
+				again.Page.Select(6, 4);
+				Assert.False(again.Page.SelectionFont.Bold);
 				Assert.StartsWith("MainPage was last modified on ", again.Status(1));
 			}
 			Assert.Single(Directory.GetFiles(Path.Combine(wiki.Dir, "Backups", "MainPage.backup")));

@@ -36,6 +36,9 @@ public class ToolTests
 			wiki.Toolbar("toolBarButtonSave");
 			wiki.Click("MenuFindInPage");
 			Assert.Equal("1 two 1 two 1", wiki.Page.Text);
+			// Left to Mono's finalizers at exit, the dialog can stop the process before the settings are written.
+			wiki.Window.Dispose();
+			Assert.True(wiki.Get<Form>("myFindInPageForm").IsDisposed);
 		}
 	}
 

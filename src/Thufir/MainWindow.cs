@@ -206,6 +206,8 @@ public partial class MainWindow : System.Windows.Forms.Form
 	// appears only when a page has attachments.
 	AttachmentIcon = statusBarPanel2.Icon;
 	statusBarPanel2.Icon = null;
+	// Under Mono, LoadFile keeps a page's formatting only once the box has its handle.
+	IntPtr pageHandle = richTextBox1.Handle;
 	loadPage(currentPageName);
 	myFindInPageForm = new FindInPageForm(richTextBox1);
 	prepareFavorites();
@@ -215,6 +217,7 @@ public partial class MainWindow : System.Windows.Forms.Form
 	    if(components != null) {
 		components.Dispose();
 	    }
+	    myFindInPageForm.Dispose();
 	}
 	base.Dispose( disposing );
     }
@@ -933,7 +936,12 @@ private void BulletButtonPressed()
     {
 	string location = ListView.SelectedItems[0].Text;
 	try {
-	    System.Diagnostics.Process.Start(ATTACHMENTDIR + currentPageName + "/" + location);
+	    string path = ATTACHMENTDIR + currentPageName + "/" + location;
+	    // Mono does not open a document itself on Unix, so xdg-open opens it there.
+	    if (Environment.OSVersion.Platform == PlatformID.Unix)
+		System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\"");
+	    else
+		System.Diagnostics.Process.Start(path);
 	}
 	catch (Exception exc) {
 	    MessageBox.Show(exc.Message, "Could not execute file");
