@@ -326,7 +326,6 @@ namespace Microsoft.Office.Interop.Word
 		}
 
 		public bool Found { get { return meanings.Count > 0; } }
-		public int MeaningCount { get { return meanings.Count; } }
 		public object MeaningList { get { return meanings.ToArray(); } }
 
 		/// <summary>The synonyms of a meaning given by its 1-based number or its text.</summary>
