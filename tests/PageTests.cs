@@ -173,6 +173,36 @@ public class PageTests
 	}
 
 	[Fact]
+	public void BoldAndItalicWorkOnTheEmptyLastLineAndOnMixedFonts()
+	{
+		using (Wiki wiki = new Wiki())
+		{
+			wiki.Press("Begin_EditMode_Button");
+			wiki.Type("one two\n");
+			wiki.Page.Select(4, 3);
+			wiki.Click("menuFontStyleBold");
+			// A click below the text puts the caret on the empty last line and raises the selection handler.
+			MouseEventArgs below = new MouseEventArgs(MouseButtons.Left, 1, 5, wiki.Page.Height - 5, 0);
+			Wiki.Invoke(wiki.Page, "OnMouseDown", below);
+			Wiki.Invoke(wiki.Page, "OnMouseUp", below);
+			Assert.Equal(wiki.Page.TextLength, wiki.Page.SelectionStart);
+			wiki.Click("menuFontStyleBold");
+			wiki.Page.SelectedText = "x";
+			wiki.Page.Select(wiki.Page.TextLength - 1, 1);
+			Assert.True(wiki.Page.SelectionFont.Bold);
+			// Plain and bold text together name no single font.
+			wiki.Page.Select(0, 7);
+			Assert.Null(wiki.Page.SelectionFont);
+			wiki.Click("MenuFontStyleItalic");
+			for (int i = 0; i < 7; i++)
+			{
+				wiki.Page.Select(i, 1);
+				Assert.True(wiki.Page.SelectionFont.Italic);
+			}
+		}
+	}
+
+	[Fact]
 	public void TheFormatMenuStylesAlignsAndBulletsTheSelectionAndTheSpinnerZooms()
 	{
 		using (Wiki wiki = new Wiki())

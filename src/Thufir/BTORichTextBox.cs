@@ -28,6 +28,20 @@ namespace Thufir
 
 		Regex urlMatcher = new Regex("(http|www).*", RegexOptions.Singleline);
 
+		/// <summary>
+		/// Null where no single font can be named. Mono's getter throws instead when the caret stands
+		/// on the empty last line after a selection was set in code.
+		/// </summary>
+		public new Font SelectionFont
+		{
+			get
+			{
+				try { return base.SelectionFont; }
+				catch (NullReferenceException) { return null; }
+			}
+			set { base.SelectionFont = value; }
+		}
+
 		public BTORichTextBox()
 		{
 			MouseMove += new MouseEventHandler( hoverHandler );

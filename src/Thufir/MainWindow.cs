@@ -589,6 +589,7 @@ public partial class MainWindow : System.Windows.Forms.Form
     {
 	if (ignoreButtonChanges) {return;}
 	Font theSelectionFont = richTextBox1.SelectionFont;
+	if (theSelectionFont == null) {theSelectionFont = myDefaultFont;}
         FontStyle fs = theSelectionFont.Style;
 	// A pushed button adds the style bit. Otherwise XOR clears it, and that only works because the
 	// bit is set whenever the button was pushed before the toggle.
@@ -608,6 +609,7 @@ public partial class MainWindow : System.Windows.Forms.Form
     {
 	if (ignoreButtonChanges) {return;}
 	Font theSelectionFont = richTextBox1.SelectionFont;
+	if (theSelectionFont == null) {theSelectionFont = myDefaultFont;}
         FontStyle fs = theSelectionFont.Style;
 	if (toolBarButtonItalic.Pushed) { fs |= FontStyle.Italic;}
 	else {fs ^= FontStyle.Italic;}
