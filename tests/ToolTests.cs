@@ -9,7 +9,7 @@ public class ToolTests
 	static void Press(Form f, string button) { Dialogs.Control<Button>(f, button).PerformClick(); }
 
 	[Fact]
-	public void ReplaceAndReplaceAllChangeThePageOnlyInEditMode()
+	public void FindNextGoesUpAndReplaceAndReplaceAllChangeThePageOnlyInEditMode()
 	{
 		using (Wiki wiki = new Wiki())
 		using (Dialogs dialogs = new Dialogs(f =>
@@ -26,6 +26,11 @@ public class ToolTests
 			{
 				Dialogs.Control<TextBox>(f, "textBox1").Text = "two";
 				Press(f, "buttonReplaceAll");
+				Dialogs.Control<RadioButton>(f, "radioButtonUp").Checked = true;
+				Press(f, "FindNextButton");
+				Assert.Equal(8, wiki.Page.SelectionStart);
+				Press(f, "FindNextButton");
+				Assert.Equal(2, wiki.Page.SelectionStart);
 				f.Close();
 			}))
 		{
@@ -54,6 +59,16 @@ public class ToolTests
 		Assert.Equal(word, Dialogs.Control<Label>(f, "labelBadWord").Text);
 	}
 
+	/// <summary>Puts word in place of the sentence's first four letters, and updates the page with it.</summary>
+	static RichTextBox Update(Form f, string word)
+	{
+		RichTextBox sentence = Dialogs.Control<RichTextBox>(f, "textBoxUnknownWord");
+		sentence.Select(0, 4);
+		sentence.SelectedText = word;
+		Press(f, "buttonChange");
+		return sentence;
+	}
+
 	[Fact]
 	public void SpellcheckChangesIgnoresAndUpdatesTheErrors()
 	{
@@ -71,13 +86,16 @@ public class ToolTests
 				At(f, "speling");
 				Press(f, "buttonIgnoreAll");
 				At(f, "Thsi");
-				RichTextBox sentence = Dialogs.Control<RichTextBox>(f, "textBoxUnknownWord");
-				sentence.Select(0, 4);
-				sentence.SelectedText = "This";
-				Press(f, "buttonChange");
+				Update(f, "This");
 			}, f => f.Close(), f =>
 			{
+				// Change with no suggestion chosen changes nothing.
+				Press(f, "buttonChange");
+				At(f, "Wrod");
+				RichTextBox sentence = Update(f, "Wordy words");
+				// The longer text before it does not move a later error's sentence, which keeps its last letter.
 				At(f, "eror");
+				Assert.Equal("One eror here", sentence.Text);
 				Press(f, "buttonIgnore");
 			}))
 		{
@@ -87,8 +105,9 @@ public class ToolTests
 			Assert.Equal("This is a test of the speling. This test again.", wiki.Page.Text);
 			Assert.Contains("Spellchecking complete", dialogs.Seen.Last());
 
-			wiki.Type("More speling and one eror.");
+			wiki.Type("Wrod speling. One eror here");
 			wiki.Click("menuItemSpellcheck");
+			Assert.Equal("Wordy words speling. One eror here", wiki.Page.Text);
 			wiki.Type("Only speling.");
 			wiki.Click("menuItemSpellcheck");
 			Assert.Equal(5, dialogs.Seen.Count);

@@ -76,6 +76,8 @@ class Dialogs : IDisposable
 	readonly Queue<Action<Form>> answers;
 	readonly HashSet<Form> answered = new HashSet<Form>();
 	readonly Timer timer = new Timer { Interval = 50 };
+	// Mono fires no timer while its own tick runs, so a second one closes the dialogs that open during an answer.
+	readonly Timer nested = new Timer { Interval = 50 };
 	bool busy;
 	Exception failure;
 	public readonly List<string> Seen = new List<string>();
@@ -84,7 +86,9 @@ class Dialogs : IDisposable
 	{
 		this.answers = new Queue<Action<Form>>(answers);
 		timer.Tick += tick;
+		nested.Tick += tick;
 		timer.Start();
+		nested.Start();
 	}
 
 	void tick(object sender, EventArgs e)
@@ -111,6 +115,7 @@ class Dialogs : IDisposable
 	public void Dispose()
 	{
 		timer.Dispose();
+		nested.Dispose();
 		if (failure != null) throw new Exception("An answer failed", failure);
 	}
 }

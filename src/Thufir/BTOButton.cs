@@ -36,12 +36,14 @@ namespace Thufir
 
 			if (!isRaised)
 			{
-				args.Graphics.DrawRectangle(new Pen(BackColor, 2f), 0, 0, base.Width - 1, base.Height - 1);
+				using (Pen pen = new Pen(BackColor, 2f))
+					args.Graphics.DrawRectangle(pen, 0, 0, base.Width - 1, base.Height - 1);
 			}
 		}
 
 		protected override void OnMouseEnter(EventArgs e)
 		{
+			base.OnMouseEnter(e);
 			isRaised = true;
 
 			// Expects the hover image right after the normal one; enter and leave must stay
@@ -53,6 +55,7 @@ namespace Thufir
 
 		protected override void OnMouseLeave(EventArgs e)
 		{
+			base.OnMouseLeave(e);
 			isRaised = false;
 
 			ImageIndex--;

@@ -17,9 +17,11 @@ namespace Thufir
 			base.OnPaint (args);
 
 			// Draw upper line to make panel look raised.
-			args.Graphics.DrawLine(new Pen(Color.DarkSlateGray,1),0,0,Width,0);
+			using (Pen dark = new Pen(Color.DarkSlateGray,1))
+				args.Graphics.DrawLine(dark,0,0,Width,0);
 			// The white line just below the dark one completes the raised edge.
-			args.Graphics.DrawLine(new Pen(Color.White,1),0,1,Width,1);
+			using (Pen white = new Pen(Color.White,1))
+				args.Graphics.DrawLine(white,0,1,Width,1);
 		}
 	}
 }

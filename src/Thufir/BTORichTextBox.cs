@@ -164,8 +164,10 @@ namespace Thufir
 			// Ensure that a search string and a valid starting point are specified.
 			if( text.Length > 0 && start >= 0 )
 			{
-				// Obtain the location of the search string in richTextBox1. 
-				int indexToText = Find(text, start, flags);
+				// Obtain the location of the search string in richTextBox1. A reverse search looks
+				// above the last match, before start - 1, or through the whole text when start is 0.
+				int indexToText = (flags & RichTextBoxFinds.Reverse) == 0
+					? Find(text, start, flags) : Find(text, 0, start - 1, flags);
 
 				// Determine whether the text was found in richTextBox1. 
 				if (indexToText >= 0)

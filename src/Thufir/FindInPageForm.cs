@@ -262,7 +262,7 @@ namespace Thufir
 					MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			// Next search starts one past this match: a match at 42 gives 43; a miss turns -1 into
-			// 0, restarting at the top.
+			// 0, restarting at the top, or at the bottom when searching up.
 			lastFindResult++;
 		}
 

@@ -264,6 +264,14 @@ public partial class MainWindow : System.Windows.Forms.Form
 	    richTextBox1.AppendText("Please describe " + pageName + " here.");
 	    isLoadingPage = false;
 	}
+	catch (Exception e) {
+	    // A name that the file system refuses, or a file that is not RTF, is shown, and the page
+	    // that was open stays.
+	    isLoadingPage = false;
+	    NonFatalError(e.Message);
+	    this.ResumeLayout();
+	    return;
+	}
 	// The file path is set here, not inside the try, so a page that does not exist yet still gets
 	// a target path for savePage.
 	currentPageFile = BASEDIR + pageName + ".rtf";
@@ -987,8 +995,12 @@ private void BulletButtonPressed()
 		}
 		else if (e.Effect == DragDropEffects.Link) {
 		    // File.Move fails if an attachment with the same name already exists, while Copy
-		    // overwrites it.
-		    File.Move(file, newfilename);
+		    // overwrites it. The failure is shown and the other files are still attached.
+		    try {
+			File.Move(file, newfilename);
+		    } catch (IOException exc) {
+			MessageBox.Show(exc.Message, "Could not attach file");
+		    }
 		}
 		else {
 		    MessageBox.Show("Cannot determine if " +

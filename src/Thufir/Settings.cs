@@ -18,18 +18,21 @@ namespace Thufir
 			data = new NameValueCollection();
 			if (File.Exists(myFile))
 			{
-				StreamReader myReader = File.OpenText(myFile);
-				// The first line holds the entry count, and exactly that many "key=value" lines
-				// are read after it.
-				int count = Convert.ToInt32(myReader.ReadLine().Trim());
-				while ( count-- > 0 )
+				// The file is closed also when a line fails to parse.
+				using (StreamReader myReader = File.OpenText(myFile))
 				{
-					string s = myReader.ReadLine();
-					// Each line is split at its first '=', so a value may contain '=' but a key
-					// cannot. A line with no '=' throws.
-					data[ s.Substring( 0, s.IndexOf( "=" ) ) ] = s.Substring( s.IndexOf( "=" ) + 1 );
+					// The first line holds the entry count, and exactly that many "key=value" lines
+					// are read after it.
+					int count = Convert.ToInt32(myReader.ReadLine().Trim());
+					while ( count-- > 0 )
+					{
+						string s = myReader.ReadLine();
+						// Each line is split at its first '=', so a value may contain '=' but a key
+						// cannot. A line with no '=' throws.
+						data[ s.Substring( 0, s.IndexOf( "=" ) ) ] = s.Substring( s.IndexOf( "=" ) + 1 );
+					}
+					myReader.Close();
 				}
-				myReader.Close();
 			}
 		}
 
@@ -61,6 +64,8 @@ namespace Thufir
 		/// <param name="disposing">Whether this instance should be disposed.</param>
 		protected void Dispose( bool disposing )
 		{
+			// A second Dispose finds the data already saved and released.
+			if ( this.data == null ) return;
 			// Save our data to file.
 			save();
 

@@ -72,7 +72,8 @@ namespace Thufir
 				if ( !spellchecker.IsDisposed ) spellchecker.ShowDialog();		
 			}
 			where.Select( 0, 0 );
-			MessageBox.Show( "Spellchecking complete", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information );
+			if ( spellchecker.DialogResult != DialogResult.Abort )
+				MessageBox.Show( "Spellchecking complete", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information );
 			if ( !spellchecker.IsDisposed ) spellchecker.Dispose();
 			spellchecker = null;
 		}
@@ -86,16 +87,22 @@ namespace Thufir
 				do
 				{
 					badWord = wordSpellingErrors.Item( currentSpellingError++ );
-					badWord.Start += mySelectedTextJitter;
-					badWord.End += mySelectedTextJitter;
+					// Both ends move at once: Word collapses a range whose Start is set past its End.
+					badWord.SetRange( badWord.Start + mySelectedTextJitter, badWord.End + mySelectedTextJitter );
 					word = mySourceTextBox.Text.Substring(badWord.Start, badWord.End-badWord.Start);
 				}
 				while ( myIgnoreWords[word.ToLower()] != "" || changeAll( badWord, word ) );
 				displaySpellingError( badWord );
 			}
-			catch
+			catch (Exception e)
 			{
-				// Any failure, including an index past the last error, ends the dialog.
+				// An index past the last error ends the dialog. Any other failure is shown, and the
+				// check is not reported as complete.
+				if ( currentSpellingError <= wordSpellingErrors.Count + 1 )
+				{
+					MessageBox.Show( e.Message, "Spellchecking stopped", MessageBoxButtons.OK, MessageBoxIcon.Error );
+					DialogResult = DialogResult.Abort;
+				}
 				Close();
 			}
 		}
@@ -109,9 +116,9 @@ namespace Thufir
 			string wordInQuestion = mySourceTextBox.SelectedText;
 			labelBadWord.Text = wordInQuestion;
 
-			// The sentence comes from the unedited snapshot, found around the word's midpoint. For
-			// example, Start 10 and End 14 give 12.
-			string badSentence = StringUtil.getSentence( ref mySourceTextBoxText, (where.Start + where.End)/2 );
+			// The sentence comes from the unedited snapshot, found around the word's midpoint, shifted
+			// back into the snapshot. For example, Start 10 and End 14 with no shift give 12.
+			string badSentence = StringUtil.getSentence( ref mySourceTextBoxText, (where.Start + where.End)/2 - mySelectedTextJitter );
 
 			textBoxUnknownWord.Text = badSentence;
 			textBoxUnknownWord.SelectAll();
@@ -448,6 +455,8 @@ namespace Thufir
 			if ( buttonIgnore.Enabled )
 			{
 				newword = (string) listBoxSuggestions.SelectedItem;
+				// Without a chosen suggestion there is nothing to change to.
+				if ( newword == null ) return;
 			}
 			else
 			{
@@ -465,6 +474,7 @@ namespace Thufir
 		private void listBoxSuggestions_DoubleClick(object sender, System.EventArgs e)
 		{
 			string newword = (string) listBoxSuggestions.SelectedItem;
+			if ( newword == null ) return;
 			replace( myLastBadWord, newword );
 			findNextError();		
 		}

@@ -23,7 +23,7 @@ namespace Thufir
 				else if ( src[beginIndex] == '\n' ) break;
 				else beginIndex--;
 			}
-			while ( endIndex < src.Length - 1 )
+			while ( endIndex < src.Length )
 			{
 				if ( src[endIndex] == '.' || src[endIndex] == '\r' || src[endIndex] == '\n' ) break;
 				else endIndex++;

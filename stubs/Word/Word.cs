@@ -213,6 +213,12 @@ namespace Microsoft.Office.Interop.Word
 			End = start + text.Length;
 			Text = text;
 		}
+
+		public void SetRange(int start, int end)
+		{
+			Start = start;
+			End = end;
+		}
 	}
 
 	public class ProofreadingErrors
