@@ -265,8 +265,8 @@ public partial class MainWindow : System.Windows.Forms.Form
 	    isLoadingPage = false;
 	}
 	catch (Exception e) {
-	    // A name that the file system refuses, or a file that is not RTF, is shown, and the page
-	    // that was open stays.
+	    // Any other failure, such as a name that the file system refuses or a file that is not RTF,
+	    // is shown, and the page that was open stays.
 	    isLoadingPage = false;
 	    NonFatalError(e.Message);
 	    this.ResumeLayout();
