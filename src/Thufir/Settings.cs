@@ -31,7 +31,6 @@ namespace Thufir
 						// cannot. A line with no '=' throws.
 						data[ s.Substring( 0, s.IndexOf( "=" ) ) ] = s.Substring( s.IndexOf( "=" ) + 1 );
 					}
-					myReader.Close();
 				}
 			}
 		}
