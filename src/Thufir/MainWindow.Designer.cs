@@ -132,7 +132,7 @@ public partial class MainWindow
 			// 
 			this.MenuSavePage.Index = 0;
 			this.MenuSavePage.Text = "&Save page";
-			this.MenuSavePage.Click += new System.EventHandler(this.menuItem13_Click);
+			this.MenuSavePage.Click += new System.EventHandler(this.MenuSavePage_Click);
 			// 
 			// menuItem2
 			// 
@@ -201,7 +201,7 @@ public partial class MainWindow
 			// 
 			this.MenuSelectAll.Index = 8;
 			this.MenuSelectAll.Text = "Select &all";
-			this.MenuSelectAll.Click += new System.EventHandler(this.menuItem3_Click);
+			this.MenuSelectAll.Click += new System.EventHandler(this.MenuSelectAll_Click);
 			// 
 			// menuItem10
 			// 
@@ -478,7 +478,7 @@ public partial class MainWindow
 			this.Go_Button.Size = new System.Drawing.Size(48, 40);
 			this.Go_Button.TabIndex = 2;
 			this.Go_Button.Text = "Go";
-			this.Go_Button.Click += new System.EventHandler(this.button1_Click);
+			this.Go_Button.Click += new System.EventHandler(this.Go_Button_Click);
 			// 
 			// label_zoom
 			// 
@@ -592,7 +592,7 @@ public partial class MainWindow
 			this.Begin_EditMode_Button.Size = new System.Drawing.Size(64, 46);
 			this.Begin_EditMode_Button.TabIndex = 5;
 			this.Begin_EditMode_Button.Text = "Edit";
-			this.Begin_EditMode_Button.Click += new System.EventHandler(this.button2_Click);
+			this.Begin_EditMode_Button.Click += new System.EventHandler(this.Begin_EditMode_Button_Click);
 			// 
 			// EditToolBar
 			// 

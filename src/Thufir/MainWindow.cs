@@ -377,12 +377,12 @@ public partial class MainWindow : System.Windows.Forms.Form
 	}
     }
 
-    private void button1_Click(object sender, System.EventArgs e)
+    private void Go_Button_Click(object sender, System.EventArgs e)
     {
 	gotoPage(textBox1.Text);
     }
 
-    private void button2_Click(object sender, System.EventArgs e)
+    private void Begin_EditMode_Button_Click(object sender, System.EventArgs e)
     {
 	enableEditingMode();
     }
@@ -437,7 +437,7 @@ public partial class MainWindow : System.Windows.Forms.Form
     {
 	
     }
-    private void menuItem13_Click(object sender, System.EventArgs e)
+    private void MenuSavePage_Click(object sender, System.EventArgs e)
     {
 	savePage(currentPageName);
     }
@@ -1053,7 +1053,7 @@ private void BulletButtonPressed()
 	gotoPage(FRONTPAGE);
     }
 
-    private void menuItem3_Click(object sender, EventArgs e)
+    private void MenuSelectAll_Click(object sender, EventArgs e)
     {
 	richTextBox1.SelectAll();
 	richTextBox1.Focus();
