@@ -37,7 +37,7 @@ namespace Thufir
 			if (!isRaised)
 			{
 				using (Pen pen = new Pen(BackColor, 2f))
-					args.Graphics.DrawRectangle(pen, 0, 0, base.Width - 1, base.Height - 1);
+					args.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
 			}
 		}
 
