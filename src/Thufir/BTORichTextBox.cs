@@ -90,7 +90,6 @@ namespace Thufir
 
 		private void mouseDownHandler( Object sender, MouseEventArgs args )
 		{
-			MouseButtons button = args.Button;
 			lastClickedWord = getWordAtPosition( new Point( args.X, args.Y ) ); 
 		}
 
@@ -104,10 +103,6 @@ namespace Thufir
 				{
 					// The page is named by what stands between the brackets.
 					controller.gotoPage(pikiWordMatcher.Match(lastClickedWord).Groups[1].Value);
-				}
-				else 
-				{
-					bool isUrlLink = isUrl(lastClickedWord);
 				}
 			}
 			lastClickedWord = "";

@@ -787,7 +787,7 @@ private void BulletButtonPressed()
 	    loadPage((string)myBacklog.Pop());
 	}
 	if (myBacklog.Count > 0) {
-	    toolTip1.SetToolTip(BackButton, "Goto " + (string)myBacklog.Peek());
+	    toolTip1.SetToolTip(BackButton, "Goto " + myBacklog.Peek());
 	}
 	else {
 	    BackButton.Enabled = false;
@@ -803,7 +803,7 @@ private void BulletButtonPressed()
 	    loadPage((string)myFrontlog.Pop());
 	}
 	if (myFrontlog.Count > 0) {
-	    toolTip1.SetToolTip(ForwardButton, "Goto " + (string)myFrontlog.Peek());
+	    toolTip1.SetToolTip(ForwardButton, "Goto " + myFrontlog.Peek());
 	}
 	else {
 	    ForwardButton.Enabled = false;
@@ -1087,7 +1087,6 @@ private void BulletButtonPressed()
     {
 	menuItemAutoHideAttachments.Checked = ! 
 	    menuItemAutoHideAttachments.Checked;
-	    bool autohide = menuItemAutoHideAttachments.Checked; 
     }
 
     private void menuItemAbout_Click(object sender, EventArgs e)

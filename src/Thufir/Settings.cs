@@ -91,8 +91,7 @@ namespace Thufir
 			if ( data.GetValues( key ) == null ) return new string[0];
 			// The indexer joins all the values stored under the key with commas, so all of them are
 			// split on commas.
-			string[] result = data[ key ].Split( new char[1] { ',' } );
-			return result;
+			return data[ key ].Split( new char[1] { ',' } );
 		}
 
 		public void Add( string key, string value )

@@ -75,7 +75,6 @@ namespace Thufir
 			if ( spellchecker.DialogResult != DialogResult.Abort )
 				MessageBox.Show( "Spellchecking complete", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information );
 			if ( !spellchecker.IsDisposed ) spellchecker.Dispose();
-			spellchecker = null;
 		}
 
 		private void findNextError()
