@@ -251,9 +251,9 @@ namespace Thufir
 		private void replace( Word.Range where, string newword )
 		{
 			// Works on the box's current selection, not on the range argument.
-			int oldord = mySourceTextBox.SelectedText.Length;
+			int oldLength = mySourceTextBox.SelectedText.Length;
 			mySourceTextBox.SelectedText = newword;
-			mySelectedTextJitter += newword.Length - oldord;
+			mySelectedTextJitter += newword.Length - oldLength;
 		}
 
 		#region Windows Form Designer generated code
