@@ -48,7 +48,7 @@ namespace Thufir
 		/// text, so they are shifted by this to land in the edited box. For example, "teh" replaced
 		/// by "then" adds 1.
 		/// </summary>
-		private int mySelectedTextJitter = 0;
+		private int mySelectedTextShift = 0;
 		private int myBadSentenceLength = 0;
 		private System.Windows.Forms.ComboBox comboBoxDictionary;
 		private System.ComponentModel.Container components = null;
@@ -87,7 +87,7 @@ namespace Thufir
 				{
 					badWord = wordSpellingErrors.Item( currentSpellingError++ );
 					// Both ends move at once: Word collapses a range whose Start is set past its End.
-					badWord.SetRange( badWord.Start + mySelectedTextJitter, badWord.End + mySelectedTextJitter );
+					badWord.SetRange( badWord.Start + mySelectedTextShift, badWord.End + mySelectedTextShift );
 					word = mySourceTextBox.Text.Substring(badWord.Start, badWord.End-badWord.Start);
 				}
 				while ( myIgnoreWords[word.ToLower()] != "" || changeAll( badWord, word ) );
@@ -117,7 +117,7 @@ namespace Thufir
 
 			// The sentence comes from the unedited snapshot, found around the word's midpoint, shifted
 			// back into the snapshot. For example, Start 10 and End 14 with no shift give 12.
-			string badSentence = StringUtil.getSentence( ref mySourceTextBoxText, (where.Start + where.End)/2 - mySelectedTextJitter );
+			string badSentence = StringUtil.getSentence( ref mySourceTextBoxText, (where.Start + where.End)/2 - mySelectedTextShift );
 
 			textBoxUnknownWord.Text = badSentence;
 			textBoxUnknownWord.SelectAll();
@@ -128,7 +128,7 @@ namespace Thufir
 
 			// Subtracting the shift maps Start back into the snapshot, and then the sentence's own
 			// start is subtracted.
-			myLastBadWordDisplayIndex = where.Start - mySelectedTextJitter - mySourceTextBoxText.IndexOf(badSentence);
+			myLastBadWordDisplayIndex = where.Start - mySelectedTextShift - mySourceTextBoxText.IndexOf(badSentence);
 			textBoxUnknownWord.Select( myLastBadWordDisplayIndex, wordInQuestion.Length );
 			textBoxUnknownWord.SelectionProtected = false;
 			textBoxUnknownWord.SelectionColor = Color.Red;
@@ -253,7 +253,7 @@ namespace Thufir
 			// Works on the box's current selection, not on the range argument.
 			int oldLength = mySourceTextBox.SelectedText.Length;
 			mySourceTextBox.SelectedText = newword;
-			mySelectedTextJitter += newword.Length - oldLength;
+			mySelectedTextShift += newword.Length - oldLength;
 		}
 
 		#region Windows Form Designer generated code
