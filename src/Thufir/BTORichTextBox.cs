@@ -69,9 +69,9 @@ namespace Thufir
 			string candidateWord = getWordAtPosition(myLastMousePoint);
 
 			bool isKeyWord = isPikiWord(candidateWord);
-			bool isHtml = isUrl(candidateWord);
+			bool isUrlWord = isUrl(candidateWord);
 
-			if (isKeyWord || isHtml)
+			if (isKeyWord || isUrlWord)
 			{
 				if (Cursor != Cursors.Hand) Cursor = Cursors.Hand;
 				lastFrameWasHand = true;
