@@ -17,11 +17,9 @@ namespace Thufir
 			base.OnPaint (args);
 
 			// Draw upper line to make panel look raised.
-			using (Pen dark = new Pen(Color.DarkSlateGray,1))
-				args.Graphics.DrawLine(dark,0,0,Width,0);
+			args.Graphics.DrawLine(Pens.DarkSlateGray,0,0,Width,0);
 			// The white line just below the dark one completes the raised edge.
-			using (Pen white = new Pen(Color.White,1))
-				args.Graphics.DrawLine(white,0,1,Width,1);
+			args.Graphics.DrawLine(Pens.White,0,1,Width,1);
 		}
 	}
 }
