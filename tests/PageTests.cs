@@ -220,6 +220,17 @@ public class PageTests
 			Assert.Equal(FontStyle.Bold | FontStyle.Italic, wiki.Page.SelectionFont.Style);
 			Assert.Equal(HorizontalAlignment.Center, wiki.Page.SelectionAlignment);
 			Assert.Equal("Centered", wiki.Get<ToolBarButton>("toolBarButtonJustification").Text);
+			// On the second row of a first paragraph wider than the box, alignment is the whole paragraph's.
+			wiki.Type(string.Join(" ", Enumerable.Repeat("wrapped", 40)));
+			wiki.Page.Select(0, 0);
+			wiki.Click("MenuJustificationLeft");
+			int secondRow = Enumerable.Range(0, wiki.Page.TextLength).First(i => wiki.Page.GetLineFromCharIndex(i) == 1);
+			wiki.Page.Select(secondRow, 0);
+			wiki.Click("MenuJustificationCenter");
+			wiki.Page.Select(0, 0);
+			Assert.Equal(HorizontalAlignment.Center, wiki.Page.SelectionAlignment);
+			wiki.Page.Select(secondRow, 0);
+			Assert.Equal("Centered", wiki.Get<ToolBarButton>("toolBarButtonJustification").Text);
 			wiki.Get<NumericUpDown>("numericUpDown1").Value = 150;
 			Assert.Equal(1.5f, wiki.Page.ZoomFactor);
 		}

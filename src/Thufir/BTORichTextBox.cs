@@ -42,6 +42,54 @@ namespace Thufir
 			set { base.SelectionFont = value; }
 		}
 
+		/// <summary>
+		/// Mono's getter and setter throw when the selection starts on a wrapped row of the first
+		/// paragraph. There they act on the selection widened back to the text's start, which lies in
+		/// the same paragraph, and the user's selection is put back without raising SelectionChanged.
+		/// </summary>
+		public new HorizontalAlignment SelectionAlignment
+		{
+			get
+			{
+				try { return base.SelectionAlignment; }
+				catch (NullReferenceException)
+				{
+					HorizontalAlignment alignment = HorizontalAlignment.Left;
+					fromTextStart(delegate { alignment = base.SelectionAlignment; });
+					return alignment;
+				}
+			}
+			set
+			{
+				try { base.SelectionAlignment = value; }
+				catch (NullReferenceException) { fromTextStart(delegate { base.SelectionAlignment = value; }); }
+			}
+		}
+
+		bool keepSelectionQuiet = false;
+
+		private void fromTextStart(MethodInvoker action)
+		{
+			int start = SelectionStart;
+			int length = SelectionLength;
+			keepSelectionQuiet = true;
+			try
+			{
+				Select(0, start + length);
+				action();
+			}
+			finally
+			{
+				Select(start, length);
+				keepSelectionQuiet = false;
+			}
+		}
+
+		protected override void OnSelectionChanged( EventArgs args )
+		{
+			if ( !keepSelectionQuiet ) base.OnSelectionChanged (args);
+		}
+
 		public BTORichTextBox()
 		{
 			MouseMove += new MouseEventHandler( hoverHandler );
