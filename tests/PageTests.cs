@@ -277,6 +277,26 @@ public class PageTests
 	}
 
 	[Fact]
+	public void TheToolbarCopiesAndPastesInThePage()
+	{
+		using (Wiki wiki = new Wiki())
+		{
+			ToolBar toolbar = wiki.Get<ToolBar>("EditToolBar");
+			wiki.Press("Begin_EditMode_Button");
+			wiki.Type("red green");
+			wiki.Page.Select(0, 3);
+			// Under Mono a click on the toolbar leaves the toolbar as the active control.
+			wiki.Window.ActiveControl = toolbar;
+			wiki.Toolbar("toolBarButtonCopy");
+			Assert.Equal("red", Clipboard.GetText());
+			wiki.Page.Select(wiki.Page.TextLength, 0);
+			wiki.Window.ActiveControl = toolbar;
+			wiki.Toolbar("toolBarButtonPaste");
+			Assert.Equal("red greenred", wiki.Page.Text);
+		}
+	}
+
+	[Fact]
 	public void TheContextMenuFollowsTheSelectionEveryTimeItOpens()
 	{
 		using (Wiki wiki = new Wiki())

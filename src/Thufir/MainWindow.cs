@@ -713,6 +713,9 @@ private void BulletButtonPressed()
 
     private void EditToolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
     {
+	// Under Mono a click leaves the toolbar as the active control, and Cut, Copy and Paste act on
+	// the active control, so the page box gets the focus back first.
+	richTextBox1.Focus();
 	// Toolbar buttons are matched by their caption text. Renaming a button or its matching menu
 	// item breaks the dispatch. Paste is matched by a literal string.
 	if (e.Button.Text == toolBarButtonSetFont.Text) {
