@@ -277,7 +277,7 @@ public class PageTests
 	}
 
 	[Fact]
-	public void TheToolbarCopiesAndPastesInThePage()
+	public void TheToolbarCopiesAndPastesInThePageAndUndoStopsAtThePagesLoad()
 	{
 		using (Wiki wiki = new Wiki())
 		{
@@ -293,6 +293,14 @@ public class PageTests
 			wiki.Window.ActiveControl = toolbar;
 			wiki.Toolbar("toolBarButtonPaste");
 			Assert.Equal("red greenred", wiki.Page.Text);
+			wiki.Toolbar("toolBarButtonSave");
+			wiki.Go("Other");
+			wiki.Press("Begin_EditMode_Button");
+			wiki.Page.Select(wiki.Page.TextLength, 0);
+			wiki.Page.SelectedText = "B";
+			wiki.Toolbar("toolBarButtonUndo");
+			Assert.Equal("Please describe Other here.", wiki.Page.Text);
+			Assert.False(wiki.Page.CanUndo);
 		}
 	}
 

@@ -272,6 +272,9 @@ public partial class MainWindow : System.Windows.Forms.Form
 	    this.ResumeLayout();
 	    return;
 	}
+	// Under Mono neither LoadFile nor the placeholder starts a new undo history, so Undo would
+	// reach back into pages loaded before this one.
+	richTextBox1.ClearUndo();
 	// The file path is set here, not inside the try, so a page that does not exist yet still gets
 	// a target path for savePage.
 	currentPageFile = BASEDIR + pageName + ".rtf";
